@@ -6,6 +6,6 @@ public class PainelSeguirPlayer : MonoBehaviour
     void LateUpdate()
     {
         // Runs in LateUpdate so the panel turns after the camera has moved this frame.
-        transform.LookAt(transform.position + camera.position);
+        transform.LookAt(transform.position + camera.forward);
     }
 }
