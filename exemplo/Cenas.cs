@@ -1,7 +1,4 @@
-/*
- * Faz a parte do Unity: monta as cenas em código (no lugar dos arquivos de cena), preenche os campos
- * como o Inspector faria, roda quadros e transforma as linhas digitadas em input.
- */
+// Faz a parte do Unity: monta as cenas em código, roda quadros e transforma linhas digitadas em input.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,10 +12,10 @@ using UnityEngine.UI;
 public static class Cenas
 {
     public static PlayerStateMachine player;
-    public static readonly List<GameObject> telas = new List<GameObject>();
-    public static readonly List<(string nome, Slider slider)> barras = new List<(string, Slider)>();
-    public static readonly Dictionary<string, (GameObject painel, Action clique)> botoes = new Dictionary<string, (GameObject, Action)>();
-    static readonly List<GameObject> raizes = new List<GameObject>();
+    public static readonly List<GameObject> telas = new();
+    public static readonly List<(string nome, Slider slider)> barras = new();
+    public static readonly Dictionary<string, (GameObject painel, Action clique)> botoes = new();
+    static readonly List<GameObject> raizes = new();
 
     public static void Registrar()
     {
@@ -66,6 +63,13 @@ public static class Cenas
         return barra;
     }
 
+    static void Gatilho(GameObject go, float raio)
+    {
+        SphereCollider esfera = go.AddComponent<SphereCollider>();
+        esfera.isTrigger = true;
+        esfera.radius = raio;
+    }
+
     // Ossos do ragdoll: filho com tag Ragdoll, collider e rigidbody; o Ragdoll liga e desliga.
     static Ragdoll ComRagdoll(GameObject go, Animator anim, CharacterController controller)
     {
@@ -104,14 +108,12 @@ public static class Cenas
 
         GameObject arma = Novo("LogicaDaArma", p.transform, 0, 0, 1.2f);
         arma.SetActive(false);
-        arma.AddComponent<SphereCollider>().isTrigger = true;
-        arma.GetComponent<SphereCollider>().radius = 1;
+        Gatilho(arma, 1);
         player.danoDaArma = Campo(arma.AddComponent<DanoDaArma>(), "meuCollider", player.controller);
         Campo(p.AddComponent<ManipuladorDaArma>(), "logicaDaArma", arma);
 
         GameObject alvejador = Novo("Alvejador", p.transform);
-        alvejador.AddComponent<SphereCollider>().isTrigger = true;
-        alvejador.GetComponent<SphereCollider>().radius = 10;
+        Gatilho(alvejador, 10);
         player.alvejando = Campo(alvejador.AddComponent<Alvejador>(), "cineTargetGroup", Novo("TargetGroup").AddComponent<CinemachineTargetGroup>());
 
         // Dez inimigos: o 1 perto e no centro da tela, o 2 visível de lado, o 3 atrás da câmera.

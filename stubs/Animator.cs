@@ -18,8 +18,8 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         internal class State { public string name, tag; public float length; public (float time, string function)[] events; }
-        readonly Dictionary<string, State> states = new Dictionary<string, State>();
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+        readonly Dictionary<string, State> states = new();
+        readonly Dictionary<string, float> floats = new();
         AnimatorStateInfo current, next;
         float fade, fadeDuration;
 

@@ -1,6 +1,5 @@
-// Stand-in for Unity's audio, scene loading and its UI, Input System and Cinemachine packages, not
-// the engine or the packages: the members the scripts call, and the host's InputSystem.Press/Release
-// and SceneManager.Register.
+// Stand-in for Unity's audio and scene loading and its UI, Input System and Cinemachine packages, not
+// the engine or the packages: the members called, and the host's Press/Release and Register.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,11 +15,10 @@ namespace UnityEngine
         public bool loop;
         public bool isPlaying { get; private set; }
 
-        // Plays here by logging the clip's name.
-        public void Play()
+        public void Play() // plays here by logging the clip's name
         {
             isPlaying = true;
-            Debug.Log("som: " + clip?.name);
+            Debug.Log("som: " + clip.name);
         }
     }
 }
@@ -35,9 +33,9 @@ namespace UnityEngine.UI
     public class Slider : MonoBehaviour
     {
         float current;
-        public float minValue, maxValue = 1;
-        public float value { get => current; set => current = Math.Clamp(value, minValue, maxValue); }
-        public float normalizedValue => maxValue == minValue ? 0 : (current - minValue) / (maxValue - minValue);
+        public float maxValue = 1;
+        public float value { get => current; set => current = Math.Clamp(value, 0, maxValue); }
+        public float normalizedValue => current / maxValue;
     }
 
     public class Image : MonoBehaviour
@@ -55,7 +53,7 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
+        static readonly Dictionary<string, Action> builders = new();
         static Scene active;
 
         // Stand-in only: the host builds each scene in code under its name.
@@ -78,7 +76,7 @@ namespace UnityEngine.InputSystem
     public class InputAction
     {
         readonly string binding;
-        readonly Dictionary<string, string> parts = new Dictionary<string, string>();
+        readonly Dictionary<string, string> parts = new();
         bool actuated;
         public event Action<CallbackContext> started, performed, canceled;
 
@@ -128,8 +126,8 @@ namespace UnityEngine.InputSystem
     // Stand-in host: presses and releases control paths such as "<Keyboard>/space".
     public static class InputSystem
     {
-        internal static readonly HashSet<string> pressed = new HashSet<string>();
-        internal static readonly List<InputAction> enabledActions = new List<InputAction>();
+        internal static readonly HashSet<string> pressed = new();
+        internal static readonly List<InputAction> enabledActions = new();
 
         public static void Press(string path) { if (pressed.Add(path)) Changed(path); }
         public static void Release(string path) { if (pressed.Remove(path)) Changed(path); }

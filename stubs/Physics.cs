@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public class Collider : Behaviour
     {
-        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        static HashSet<(Collider, Collider)> touching = new();
         public bool isTrigger;
         internal virtual float Radius => 0;
 
@@ -58,14 +58,8 @@ namespace UnityEngine
     public class Renderer : Behaviour
     {
         // In the main camera's view: in front of it and inside the viewport.
-        public bool isVisible
-        {
-            get
-            {
-                var v = Camera.main.WorldToViewportPoint(transform.position);
-                return v.z > Camera.main.nearClipPlane && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1;
-            }
-        }
+        public bool isVisible => Camera.main.WorldToViewportPoint(transform.position) is var v
+            && v.z > Camera.main.nearClipPlane && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1;
     }
 
     public class Camera : Behaviour

@@ -16,10 +16,10 @@ public class Movimento : NaCena
         Cenas.Digitar("-d");
         Assert.Equal(Vector2.zero, player.leitorDeTeclas.valorDeMovimento);
 
-        Cenas.Digitar("+rightButton");
-        Assert.True(player.leitorDeTeclas.EstaBloqueando);
-        Cenas.Digitar("-rightButton");
-        Assert.False(player.leitorDeTeclas.EstaBloqueando);
+        Cenas.Digitar("+leftButton");
+        Assert.True(player.leitorDeTeclas.EstaAtacando);
+        Cenas.Digitar("-leftButton");
+        Assert.False(player.leitorDeTeclas.EstaAtacando);
         Cenas.Digitar("tab");
         Assert.Equal(1, alvos);
     }
