@@ -85,10 +85,16 @@ public class Movimento : NaCena
     }
 
     [Fact]
-    public void AlvoDestruidoVoltaAoMovimentoLivre()
+    public void AlvoQueSaiDoAlcanceOuEDestruidoSoltaOPlayer()
     {
         Cenas.Digitar("tab");
-        Object.Destroy(Inimigo(1).gameObject);
+        Inimigo(1).position = new Vector3(0, 0, 30);
+        Cenas.Rodar(2);
+        Assert.Null(player.alvejando.alvoAtual);
+
+        Cenas.Digitar("tab");
+        Assert.Equal("Inimigo 2", player.alvejando.alvoAtual.name);
+        Object.Destroy(Inimigo(2).gameObject);
         Cenas.Rodar(1);
 
         Assert.Null(player.alvejando.alvoAtual);
