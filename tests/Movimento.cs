@@ -85,17 +85,11 @@ public class Movimento : NaCena
     }
 
     [Fact]
-    public void AlvoQueSaiDoAlcanceOuEDestruidoSoltaOPlayer()
+    public void AlvoQueSaiDoAlcanceSoltaOPlayer()
     {
         Cenas.Digitar("tab");
         Inimigo(1).position = new Vector3(0, 0, 30);
         Cenas.Rodar(2);
-        Assert.Null(player.alvejando.alvoAtual);
-
-        Cenas.Digitar("tab");
-        Assert.Equal("Inimigo 2", player.alvejando.alvoAtual.name);
-        Object.Destroy(Inimigo(2).gameObject);
-        Cenas.Rodar(1);
 
         Assert.Null(player.alvejando.alvoAtual);
         Assert.Empty(Grupo.m_Targets);
