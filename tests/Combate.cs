@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 6 e 8: combo e arma, bloqueio, morte de um inimigo.
+// Combo e arma, bloqueio, morte de um inimigo.
 public class Combate : NaCena
 {
     [Fact]

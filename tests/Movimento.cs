@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 a 4: input, movimento livre, alvejar e movimento alvejando.
+// Input, movimento livre, alvejar e movimento alvejando.
 public class Movimento : NaCena
 {
     [Fact]

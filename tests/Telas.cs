@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 7, 9, 10, 11 e 12: vida e barra, fim de partida, menu, áudio, painéis.
+// Vida e barra, fim de partida, menu, áudio, painéis.
 public class Telas : NaCena
 {
     static bool Tela(string nome) => Cenas.telas.Exists(t => t.name == nome && t.activeInHierarchy);
