@@ -18,11 +18,11 @@ public abstract class Stado
     protected float NormalizarTempo(Animator anim) //encurca o tempo do controle da animação em relação ao ataque do inimigo
     {
         AnimatorStateInfo state = anim.GetCurrentAnimatorStateInfo(0);      //Puxa a animação atual do layer 0
-        AnimatorStateInfo nestState = anim.GetNextAnimatorStateInfo(0);     //Puxa a próxima animação do layer 0
+        AnimatorStateInfo nextState = anim.GetNextAnimatorStateInfo(0);     //Puxa a próxima animação do layer 0
 
-        if (anim.IsInTransition(0) && nestState.IsTag("Ataque"))    //Caso esteja em transição e a próxima animação seja igual a ataque
+        if (anim.IsInTransition(0) && nextState.IsTag("Ataque"))    //Caso esteja em transição e a próxima animação seja igual a ataque
         {
-            return nestState.normalizedTime;                        //Devolve o tempo atual como o tempo da proxima animação
+            return nextState.normalizedTime;                        //Devolve o tempo atual como o tempo da proxima animação
         }
         else if (!anim.IsInTransition(0) && state.IsTag("Ataque"))  //Caso contrario, caso esteja em uma animação e ela seja igual ao Ataque
         {
