@@ -42,7 +42,7 @@ public class Alvejador : MonoBehaviour
         if (alvos.Count == 0)
             return false;
 
-        Alvo mAlvoProximoAoCentro = null;
+        Alvo alvoProximoAoCentro = null;
         // Starting at infinity makes sure the first visible target always wins the first
         // comparison.
         float distanciaMaisCurta = float.PositiveInfinity; //valor mais alto que qq float
@@ -63,16 +63,16 @@ public class Alvejador : MonoBehaviour
             // e.g. (0.2, 0.1) gives 0.05.
             if (distanciaCentro.sqrMagnitude < distanciaMaisCurta) //se essa distancia é menor que a atual
                 {
-                    mAlvoProximoAoCentro = alvo; //esse alvo é o mais proximo até agt
+                    alvoProximoAoCentro = alvo; //esse alvo é o mais proximo até agt
                     distanciaMaisCurta = distanciaCentro.sqrMagnitude; 
                 }
         }
 
-        if (mAlvoProximoAoCentro == null) //caso nenhum alvo esteja visível
+        if (alvoProximoAoCentro == null) //caso nenhum alvo esteja visível
             return false;
 
         //se achou algum -> 
-        alvoAtual = mAlvoProximoAoCentro; //seta o melhor alvo
+        alvoAtual = alvoProximoAoCentro; //seta o melhor alvo
         // Weight 1 and radius 2 for the camera group; only the current target is ever added here.
         cineTargetGroup.AddMember(alvoAtual.transform, 1f, 2f); //adiciona ele ao grupo de alvo da camera
         return true;
