@@ -58,8 +58,8 @@ namespace UnityEngine
     public class Renderer : Behaviour
     {
         // In the main camera's view: in front of it and inside the viewport.
-        public bool isVisible => Camera.main.WorldToViewportPoint(transform.position) is var v
-            && v.z > Camera.main.nearClipPlane && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1;
+        public bool isVisible => Camera.main is var cam && cam.WorldToViewportPoint(transform.position) is var v
+            && v.z > cam.nearClipPlane && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1;
     }
 
     public class Camera : Behaviour
